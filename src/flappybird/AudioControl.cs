@@ -1,0 +1,29 @@
+using UnityEngine;
+
+namespace flappybird
+{
+    /// <summary>
+    /// Only the first instance is kept, so the audio plays on across scene loads.
+    /// </summary>
+    public class AudioControl : MonoBehaviour
+    {
+
+        public static AudioControl o;
+        // Use this for initialization
+        void Start()
+        {
+            if (o == null)
+            {
+                o = this;
+            }
+            else {
+                Destroy(gameObject);
+            }
+
+            // Also called for a duplicate already marked for destruction, which does no harm.
+            DontDestroyOnLoad(gameObject);
+        }
+
+       
+    }
+}
