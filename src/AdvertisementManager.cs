@@ -255,6 +255,7 @@ public class AdvertisementManager : MonoBehaviour
     /// </summary>
     void Start()
     {
+        moreAppsHooks.OnMoreAppsAvailable.AddListener(Singleton<GameManager>.Instance.ActiveMoreApps);
         AdManager.Init();
     }
     private void LoadAdsIfNotLoaded()

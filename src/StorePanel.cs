@@ -17,6 +17,10 @@ public class StorePanel : BasePanel
     void Awake()
     {
         categoriesList = new List<BaseItem>();      // Initiating the catrogoryList so that we can add items to it
+        for (int i = 0; i < 3; i++)
+        {
+            categoriesList.Add(new BaseItem(i.ToString(), "Category", BaseItem.CurrencyType.Default, 0, true));
+        }
     }
 
     void Start()

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of every panel that GameNavigationController shows.
+/// </summary>
+public class BasePanel : MonoBehaviour
+{
+}
