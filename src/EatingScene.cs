@@ -3,17 +3,12 @@ using UnityEngine;
 /// <summary>
 /// Feeding: the fruit stock, and the plate where the next fruit to drag waits.
 /// </summary>
-public class EatingScene : MonoBehaviour
+public class EatingScene : PlateScene
 {
     public static EatingScene Instance;
 
     public static int numberOfBanana, numberOfPear, numberOfPineapple, numberOfgrapes, numberOfPeach,
         numberOfWaterMelon, numberOfApple, numberOfStrawbery, numberOfOranges;
-
-    // Index i holds fruit i + 1, as the fruit textures are named.
-    public GameObject[] fruits;
-    public UILabel[] fruitCounts;
-    public Transform plate;
 
     void Awake()
     {
@@ -29,13 +24,7 @@ public class EatingScene : MonoBehaviour
         numberOfOranges = PlayerPrefs.GetInt("NumberOFOrange");
     }
 
-    void Start()
-    {
-        ShowNumberOfFruits();
-        SpawnNewFruit();
-    }
-
-    int[] Counts()
+    protected override int[] Counts()
     {
         return new[] { numberOfBanana, numberOfPear, numberOfPineapple, numberOfgrapes, numberOfPeach,
             numberOfWaterMelon, numberOfApple, numberOfStrawbery, numberOfOranges };
@@ -43,26 +32,11 @@ public class EatingScene : MonoBehaviour
 
     public void ShowNumberOfFruits()
     {
-        int[] counts = Counts();
-        for (int i = 0; i < fruitCounts.Length; i++)
-        {
-            fruitCounts[i].text = counts[i].ToString();
-        }
+        ShowCounts();
     }
 
-    /// <summary>
-    /// Puts the first fruit still in stock on the plate.
-    /// </summary>
     public void SpawnNewFruit()
     {
-        int[] counts = Counts();
-        for (int i = 0; i < fruits.Length; i++)
-        {
-            if (counts[i] > 0)
-            {
-                Instantiate(fruits[i], plate.position, Quaternion.identity).transform.parent = plate;
-                return;
-            }
-        }
+        SpawnFirstInStock();
     }
 }

@@ -3,17 +3,12 @@ using UnityEngine;
 /// <summary>
 /// Medicine: the medicine stock, and the plate where the next medicine to drag waits.
 /// </summary>
-public class MedicineScene : MonoBehaviour
+public class MedicineScene : PlateScene
 {
     public static MedicineScene Instance;
 
     public static int numberOfMedicine1, numberOfMedicine2, numberOfMedicine3, numberOfMedicine4, numberOfMedicine5,
         numberOfMedicine6, numberOfMedicine7, numberOfMedicine8, numberOfMedicine9;
-
-    // Index i holds medicine i + 1, as the medicine textures are named.
-    public GameObject[] medicines;
-    public UILabel[] medicineCounts;
-    public Transform plate;
 
     void Awake()
     {
@@ -29,13 +24,7 @@ public class MedicineScene : MonoBehaviour
         numberOfMedicine9 = PlayerPrefs.GetInt("NumberOfMedicine9");
     }
 
-    void Start()
-    {
-        ShowNumberOfMedicines();
-        SpawnNewMedicine();
-    }
-
-    int[] Counts()
+    protected override int[] Counts()
     {
         return new[] { numberOfMedicine1, numberOfMedicine2, numberOfMedicine3, numberOfMedicine4, numberOfMedicine5,
             numberOfMedicine6, numberOfMedicine7, numberOfMedicine8, numberOfMedicine9 };
@@ -43,26 +32,11 @@ public class MedicineScene : MonoBehaviour
 
     public void ShowNumberOfMedicines()
     {
-        int[] counts = Counts();
-        for (int i = 0; i < medicineCounts.Length; i++)
-        {
-            medicineCounts[i].text = counts[i].ToString();
-        }
+        ShowCounts();
     }
 
-    /// <summary>
-    /// Puts the first medicine still in stock on the plate.
-    /// </summary>
     public void SpawnNewMedicine()
     {
-        int[] counts = Counts();
-        for (int i = 0; i < medicines.Length; i++)
-        {
-            if (counts[i] > 0)
-            {
-                Instantiate(medicines[i], plate.position, Quaternion.identity).transform.parent = plate;
-                return;
-            }
-        }
+        SpawnFirstInStock();
     }
 }

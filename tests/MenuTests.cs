@@ -139,6 +139,30 @@ public class MenuTests : World
     }
 
     [Fact]
+    public void SingletonMakesAMissingManagerAndNoneOnceQuitting()
+    {
+        GameManager made = Singleton<GameManager>.Instance;
+        Assert.NotNull(made);
+        Assert.Same(made, Singleton<GameManager>.Instance);
+        Engine.Reset();
+        Assert.Null(Singleton<GameManager>.Instance);
+        Assert.Null(Found<GameManager>());
+    }
+
+    [Fact]
+    public void PoppingToTheMainMenuInsideLogoSceneKeepsTheScene()
+    {
+        SceneManager.LoadScene("LogoScene");
+        Engine.Step();
+        GameNavigationController nav = Menu();
+        nav.PushPanel(State.RateUs);
+        nav.PopMenuToState(State.MainMenu);
+        Engine.Step();
+        Assert.Null(Found<RateScript>());
+        Assert.True(nav);
+    }
+
+    [Fact]
     public void SettingsSlidesItsButtonsMutesAndGoesHome()
     {
         Menu();

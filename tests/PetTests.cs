@@ -293,24 +293,28 @@ public class PetTests : World
         Pet();
         EatingScene eating = Add<EatingScene>("EatingScene", "EatingScene", null, e =>
         {
-            e.fruits = Enumerable.Range(1, 9).Select(i => Edible<EatingFruit>(i.ToString())).ToArray();
-            foreach (GameObject fruit in e.fruits)
+            e.items = Enumerable.Range(1, 9).Select(i => Edible<EatingFruit>(i.ToString())).ToArray();
+            foreach (GameObject fruit in e.items)
             {
                 fruit.GetComponent<EatingFruit>().foodParticle = Add<ParticleEmitter>("particle", "Untagged", fruit);
                 fruit.GetComponent<EatingFruit>().BooHungerParticle = Obj("hunger", fruit, false);
             }
-            e.fruitCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray();
+            e.itemCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray();
             e.plate = Obj("plate").transform;
         });
         GamePlay.booHunger = GamePlay.booHealth = 50;
         GamePlay.currentXp = 0;
         Engine.Step();
-        Assert.Equal("2", eating.fruitCounts[2].text);
+        Assert.Equal("2", eating.itemCounts[2].text);
         EatingFruit fruit = Found<EatingFruit>();
         Assert.Equal("3", fruit.GetComponent<UITexture>().mainTexture.name);
 
+        fruit.SendMessage("OnDrag", new Vector2(5, 2));
+        Assert.Equal(eating.plate.position + new Vector3(5, 2), fruit.transform.position);
         BoxCollider mouth = Add<BoxCollider>("mouth", "mouth");
         fruit.SendMessage("OnTriggerEnter", mouth);
+        fruit.SendMessage("OnDrag", new Vector2(5, 2));
+        Assert.Equal(eating.plate.position + new Vector3(5, 2), fruit.transform.position);
         Assert.Equal(new[] { 51f, 51 }, new[] { GamePlay.booHunger, GamePlay.booHealth });
         Assert.Equal(1, EatingScene.numberOfPineapple);
         Assert.Equal(1, GamePlay.currentXp);
@@ -341,7 +345,7 @@ public class PetTests : World
         PlayerPrefs.SetInt("TotalCoins", 150);
         GamePlay game = Pet();
         GameNavigationController nav = Found<GameNavigationController>();
-        EatingScene eating = Add<EatingScene>("EatingScene", "EatingScene", null, e => e.fruitCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray());
+        EatingScene eating = Add<EatingScene>("EatingScene", "EatingScene", null, e => e.itemCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray());
         GameObject spot = Obj("spot");
         spot.transform.position = new Vector3(7, 1);
         FruitInShop pear = ShopItem<FruitInShop>("2", spot);
@@ -353,7 +357,7 @@ public class PetTests : World
         Assert.Equal("50", game.coinsText.text);
         Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal(pears + 1, EatingScene.numberOfPear);
-        Assert.Equal((pears + 1).ToString(), eating.fruitCounts[1].text);
+        Assert.Equal((pears + 1).ToString(), eating.itemCounts[1].text);
         Engine.Run(1.05f);
         Assert.Equal(spot.transform.position, pear.transform.position);
         Assert.False(pear.GetComponent<TweenRotation>().enabled);
@@ -372,9 +376,9 @@ public class PetTests : World
         GamePlay game = Pet();
         MedicineScene medicine = Add<MedicineScene>("MedicineScene", "MedicineScene", null, m =>
         {
-            m.medicines = Enumerable.Range(1, 9).Select(i => Edible<EatingMedicine>(i.ToString())).ToArray();
-            foreach (GameObject item in m.medicines) item.GetComponent<EatingMedicine>().Particle = Add<ParticleEmitter>("particle", "Untagged", item);
-            m.medicineCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray();
+            m.items = Enumerable.Range(1, 9).Select(i => Edible<EatingMedicine>(i.ToString())).ToArray();
+            foreach (GameObject item in m.items) item.GetComponent<EatingMedicine>().Particle = Add<ParticleEmitter>("particle", "Untagged", item);
+            m.itemCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray();
             m.plate = Obj("plate").transform;
         });
         MecineInShop shopItem = ShopItem<MecineInShop>("4", Obj("spot"));
@@ -382,11 +386,11 @@ public class PetTests : World
         GamePlay.booHealth = 50;
         GamePlay.currentXp = 0;
         Engine.Step();
-        Assert.Equal("1", medicine.medicineCounts[3].text);
+        Assert.Equal("1", medicine.itemCounts[3].text);
         shopItem.OnClickMedicine();
         Assert.Equal(0, GamePlay.coins);
         Assert.Equal(2, MedicineScene.numberOfMedicine4);
-        Assert.Equal("2", medicine.medicineCounts[3].text);
+        Assert.Equal("2", medicine.itemCounts[3].text);
         Engine.Run(1.05f);
         Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<MecineInShop>().Length);
 
