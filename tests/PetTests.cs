@@ -252,7 +252,8 @@ public class PetTests : World
         Assert.Equal(1, PlayerPrefs.GetInt("xpLevel"));
         Scrub(soap, body, bath.bathItems[0]);
         Assert.Equal(GamePlay.booDirt, PlayerPrefs.GetFloat("BooDirt"));
-        Assert.False(soapTool.GetComponent<ToolController>().enabled);
+        soapTool.SendMessage("OnPress", true);
+        Assert.False(soap.progressBar.transform.parent.gameObject.activeSelf);
         Engine.Run(1.1f);
         Assert.Equal(2, Coins());
         Assert.Equal(soap.placementItem.transform.position, soapTool.transform.position);
