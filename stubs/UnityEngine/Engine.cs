@@ -262,7 +262,7 @@ namespace UnityEngine
             }
         }
 
-        internal static T Clone<T>(T original, Vector3? position = null) where T : Object
+        internal static T Clone<T>(T original, Vector3? position = null, Quaternion? rotation = null) where T : Object
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
             var map = new Dictionary<Object, Object>();
@@ -271,6 +271,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in SerializedFields(pair.Key.GetType()))
                     f.SetValue(pair.Value, CopyValue(f.GetValue(pair.Key), map, 0));
             if (position.HasValue) copy.transform.position = position.Value;
+            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             if (copy.activeInHierarchy) ActivationChanged(copy, true);
             return (T)map[original];
         }
