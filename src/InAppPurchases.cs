@@ -94,9 +94,9 @@ public class InAppPurchases : MonoBehaviour, IStoreListener
         string id = e.purchasedProduct.definition.id;
         if (id == everything)
         {
-            foreach (var catalogue in new[] { Singleton<GameManager>.Instance.hairCapsDictionary, Singleton<GameManager>.Instance.amsAndMufflersDictionary,
-                Singleton<GameManager>.Instance.decorationsDictionary, Singleton<GameManager>.Instance.floorDictionary,
-                Singleton<GameManager>.Instance.wallsDictionary, Singleton<GameManager>.Instance.fruitsDictionary })
+            GameManager manager = Singleton<GameManager>.Instance;
+            foreach (var catalogue in new[] { manager.hairCapsDictionary, manager.amsAndMufflersDictionary, manager.decorationsDictionary,
+                manager.floorDictionary, manager.wallsDictionary, manager.fruitsDictionary })
             {
                 foreach (BaseItem item in catalogue.Values)
                 {
