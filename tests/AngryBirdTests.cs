@@ -25,7 +25,6 @@ public class AngryBirdTests : World
 
     static GameManagerScript Round(out Transform row)
     {
-        ObstacleManager.movementComplete = true;
         Cam();
         Sound().booDieSound = new AudioClip { name = "die" };
         GameObject tile = Engine.Prefab("tile");
@@ -112,9 +111,21 @@ public class AngryBirdTests : World
         Engine.Run(0.7f);
         Assert.Equal(-4.28f, row.GetChild(0).position.x, 4);
         Engine.Tap(Vector2.zero);
-        Engine.Run(0.7f);
+        Engine.Run(0.1f);
+        Engine.Tap(Vector2.zero);
+        Engine.Run(0.6f);
         Assert.Equal(8, row.childCount);
         Assert.Equal(-3.56f, row.GetChild(0).position.x, 4);
+
+        Engine.Tap(Vector2.zero);
+        Engine.Step();
+        Found<GameManagerScript>().restartGame();
+        Engine.Step();
+        Round(out row);
+        Engine.Run(2);
+        Engine.Tap(Vector2.zero);
+        Engine.Run(0.7f);
+        Assert.Equal(-4.28f, row.GetChild(0).position.x, 4);
     }
 
     [Fact]

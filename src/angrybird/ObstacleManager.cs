@@ -51,6 +51,7 @@ namespace angrybird
             spawnPosArray = new ArrayList();
 
             obstToRemove = new ArrayList();
+            movementComplete = true;
 
 
 
@@ -208,6 +209,7 @@ namespace angrybird
         {
             if (movementComplete == true)
             {
+                movementComplete = false;
 
                 // Tiles pushed past the right edge by the last move are removed before the next
                 // one.
@@ -218,8 +220,6 @@ namespace angrybird
                 // edge to match the tile spacing.
                 if (!firstSpawn)
                 {
-
-                    movementComplete = false;
 
                     GameObject tempObst = (GameObject)Instantiate(obstacle, new Vector3(screenLeft.position.x - 1.44f, obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z), Quaternion.identity);
                     obstacleArray.Add(tempObst);
