@@ -71,6 +71,12 @@ public class InAppPurchases : MonoBehaviour, IStoreListener
     {
         itemToUnlock.isLocked = false;
         GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.CongratzPopup);
+        ShowUnlocksInDressUp();
+    }
+
+    // A loaded dress-up grid drops the lock overlays of what was just unlocked.
+    static void ShowUnlocksInDressUp()
+    {
         DressUpScene dressUp = FindObjectOfType<DressUpScene>();
         if (dressUp != null)
         {
@@ -104,6 +110,7 @@ public class InAppPurchases : MonoBehaviour, IStoreListener
                 }
             }
             AdvertisementManager._instance.SetAdsFreeModeEnabled();
+            ShowUnlocksInDressUp();
         }
         else
         {

@@ -238,16 +238,19 @@ public class PurchaseTests : World
     public void PaidPurchaseOfEverythingUnlocksEveryItemAndStopsAds()
     {
         Menu();
+        DressUpScene dress = DressUp();
         Engine.Step();
+        Assert.True(Locked(dress.hairInGrid[6]) && Locked(dress.mufflerInGrid[27]));
         StoreStandIn.AnswerPaid = true;
         InAppPurchases.Instance.purchaseEverything();
         Engine.Step();
         GameManager manager = Singleton<GameManager>.Instance;
         Assert.All(new[] { manager.hairCapsDictionary, manager.amsAndMufflersDictionary, manager.decorationsDictionary,
             manager.floorDictionary, manager.wallsDictionary, manager.fruitsDictionary }.SelectMany(d => d.Values), i => Assert.False(i.isLocked));
+        Assert.DoesNotContain(dress.hairInGrid.Concat(dress.mufflerInGrid), Locked);
         Assert.Equal(1, PlayerPrefs.GetInt("AdvertisementManager_IsAdsFree"));
         AdvertisementManager._instance.showInterstitial();
-        Assert.True(AdManager.IsInterstitialReady());
+        Assert.True(AdManager.IsVideoReady("default"));
         Assert.NotNull(Found<StoreCongratzPopup>());
     }
 }
