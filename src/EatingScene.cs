@@ -10,18 +10,22 @@ public class EatingScene : PlateScene
     public static int numberOfBanana, numberOfPear, numberOfPineapple, numberOfgrapes, numberOfPeach,
         numberOfWaterMelon, numberOfApple, numberOfStrawbery, numberOfOranges;
 
+    // The keys that the stock is saved under, in kind order.
+    static readonly string[] keys = { "NumberOFBanana", "NumberOFPear", "NumberOFPineapple", "NumberOFGrapes", "NumberOFPeach",
+        "NumberOFWaterMelon", "NumberOFApple", "NumberOFStrawbery", "NumberOFOrange" };
+
     void Awake()
     {
         Instance = this;
-        numberOfBanana = PlayerPrefs.GetInt("NumberOFBanana");
-        numberOfPear = PlayerPrefs.GetInt("NumberOFPear");
-        numberOfPineapple = PlayerPrefs.GetInt("NumberOFPineapple");
-        numberOfgrapes = PlayerPrefs.GetInt("NumberOFGrapes");
-        numberOfPeach = PlayerPrefs.GetInt("NumberOFPeach");
-        numberOfWaterMelon = PlayerPrefs.GetInt("NumberOFWaterMelon");
-        numberOfApple = PlayerPrefs.GetInt("NumberOFApple");
-        numberOfStrawbery = PlayerPrefs.GetInt("NumberOFStrawbery");
-        numberOfOranges = PlayerPrefs.GetInt("NumberOFOrange");
+        numberOfBanana = PlayerPrefs.GetInt(keys[0]);
+        numberOfPear = PlayerPrefs.GetInt(keys[1]);
+        numberOfPineapple = PlayerPrefs.GetInt(keys[2]);
+        numberOfgrapes = PlayerPrefs.GetInt(keys[3]);
+        numberOfPeach = PlayerPrefs.GetInt(keys[4]);
+        numberOfWaterMelon = PlayerPrefs.GetInt(keys[5]);
+        numberOfApple = PlayerPrefs.GetInt(keys[6]);
+        numberOfStrawbery = PlayerPrefs.GetInt(keys[7]);
+        numberOfOranges = PlayerPrefs.GetInt(keys[8]);
     }
 
     protected override int[] Counts()
@@ -32,7 +36,7 @@ public class EatingScene : PlateScene
 
     public void ShowNumberOfFruits()
     {
-        ShowCounts();
+        ShowPurchase(keys);
     }
 
     public void SpawnNewFruit()

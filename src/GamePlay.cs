@@ -32,6 +32,12 @@ public class GamePlay : MonoBehaviour
         ShowCoins();
     }
 
+    // Coins also change outside the shops (a picked-up coin, a coin pack).
+    void Update()
+    {
+        coinsText.text = coins.ToString();
+    }
+
     public void ShowCoins()
     {
         coinsText.text = coins.ToString();

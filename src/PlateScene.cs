@@ -11,6 +11,9 @@ public abstract class PlateScene : MonoBehaviour
     public UILabel[] itemCounts;
     public Transform plate;
 
+    // Set when the last spawn found nothing in stock, so a purchase fills the plate.
+    bool plateEmpty;
+
     protected abstract int[] Counts();
 
     void Start()
@@ -29,16 +32,36 @@ public abstract class PlateScene : MonoBehaviour
     }
 
     /// <summary>
+    /// After a shop purchase: saves the stock under the keys that a bite saves it under, shows it,
+    /// and puts the bought kind on an empty plate.
+    /// </summary>
+    protected void ShowPurchase(string[] keys)
+    {
+        int[] counts = Counts();
+        for (int i = 0; i < keys.Length; i++)
+        {
+            PlayerPrefs.SetInt(keys[i], counts[i]);
+        }
+        ShowCounts();
+        if (plateEmpty)
+        {
+            SpawnFirstInStock();
+        }
+    }
+
+    /// <summary>
     /// Puts the first kind still in stock on the plate.
     /// </summary>
     protected void SpawnFirstInStock()
     {
         int[] counts = Counts();
+        plateEmpty = true;
         for (int i = 0; i < items.Length; i++)
         {
             if (counts[i] > 0)
             {
                 Instantiate(items[i], plate.position, Quaternion.identity).transform.parent = plate;
+                plateEmpty = false;
                 return;
             }
         }

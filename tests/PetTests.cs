@@ -61,6 +61,7 @@ public class PetTests : World
         Assert.True(Coinanim.isdestroyed);
         Engine.Step();
         Assert.Equal(30, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Equal("30", game.coinsText.text);
         Assert.False(coin);
         Assert.False(Coinanim.isdestroyed);
 
@@ -287,12 +288,9 @@ public class PetTests : World
         return item;
     }
 
-    [Fact]
-    public void FeedingAFruitRaisesHungerUsesStockAndSpawnsTheNext()
+    static EatingScene Feeding()
     {
-        PlayerPrefs.SetInt("NumberOFPineapple", 2);
-        Pet();
-        EatingScene eating = Add<EatingScene>("EatingScene", "EatingScene", null, e =>
+        return Add<EatingScene>("EatingScene", "EatingScene", null, e =>
         {
             e.items = Enumerable.Range(1, 9).Select(i => Edible<EatingFruit>(i.ToString())).ToArray();
             foreach (GameObject fruit in e.items)
@@ -303,6 +301,14 @@ public class PetTests : World
             e.itemCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray();
             e.plate = Obj("plate").transform;
         });
+    }
+
+    [Fact]
+    public void FeedingAFruitRaisesHungerUsesStockAndSpawnsTheNext()
+    {
+        PlayerPrefs.SetInt("NumberOFPineapple", 2);
+        Pet();
+        EatingScene eating = Feeding();
         GamePlay.booHunger = GamePlay.booHealth = 50;
         GamePlay.currentXp = 0;
         Engine.Step();
@@ -346,19 +352,21 @@ public class PetTests : World
         PlayerPrefs.SetInt("TotalCoins", 150);
         GamePlay game = Pet();
         GameNavigationController nav = Found<GameNavigationController>();
-        EatingScene eating = Add<EatingScene>("EatingScene", "EatingScene", null, e => e.itemCounts = Enumerable.Range(0, 9).Select(i => Add<UILabel>()).ToArray());
+        EatingScene eating = Feeding();
         GameObject spot = Obj("spot");
         spot.transform.position = new Vector3(7, 1);
         FruitInShop pear = ShopItem<FruitInShop>("2", spot);
         Add<FruitShop>("FruitShop", "Untagged", null, s => s.shopItems = new[] { Engine.Prefab("other"), pear.gameObject });
         Engine.Step();
-        int pears = EatingScene.numberOfPear;
+        Assert.Null(Found<EatingFruit>());
         pear.OnClickFruit();
         Assert.Equal(50, GamePlay.coins);
         Assert.Equal("50", game.coinsText.text);
         Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
-        Assert.Equal(pears + 1, EatingScene.numberOfPear);
-        Assert.Equal((pears + 1).ToString(), eating.itemCounts[1].text);
+        Assert.Equal(1, EatingScene.numberOfPear);
+        Assert.Equal("1", eating.itemCounts[1].text);
+        Assert.Equal(1, PlayerPrefs.GetInt("NumberOFPear"));
+        Assert.Equal("2", Found<EatingFruit>().GetComponent<UITexture>().mainTexture.name);
         Engine.Run(1.05f);
         Assert.Equal(spot.transform.position, pear.transform.position);
         Assert.False(pear.GetComponent<TweenRotation>().enabled);
@@ -373,7 +381,6 @@ public class PetTests : World
     public void MedicineIsBoughtForCoinsAndRaisesHealthWhenTaken()
     {
         PlayerPrefs.SetInt("TotalCoins", 100);
-        PlayerPrefs.SetInt("NumberOfMedicine4", 1);
         GamePlay game = Pet();
         MedicineScene medicine = Add<MedicineScene>("MedicineScene", "MedicineScene", null, m =>
         {
@@ -387,24 +394,25 @@ public class PetTests : World
         GamePlay.booHealth = 50;
         GamePlay.currentXp = 0;
         Engine.Step();
-        Assert.Equal("1", medicine.itemCounts[3].text);
+        Assert.Null(Found<EatingMedicine>());
         shopItem.OnClickMedicine();
         Assert.Equal(0, GamePlay.coins);
-        Assert.Equal(2, MedicineScene.numberOfMedicine4);
-        Assert.Equal("2", medicine.itemCounts[3].text);
+        Assert.Equal(1, MedicineScene.numberOfMedicine4);
+        Assert.Equal("1", medicine.itemCounts[3].text);
+        Assert.Equal(1, PlayerPrefs.GetInt("NumberOfMedicine4"));
         Engine.Run(1.05f);
         Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<MecineInShop>().Length);
 
         EatingMedicine pill = Found<EatingMedicine>();
         pill.SendMessage("OnTriggerEnter", Add<BoxCollider>("mouth", "mouth"));
         Assert.Equal(51, GamePlay.booHealth);
-        Assert.Equal(1, MedicineScene.numberOfMedicine4);
+        Assert.Equal(0, MedicineScene.numberOfMedicine4);
         Engine.Run(0.5f);
         Assert.False(pill);
-        Assert.Equal(1, PlayerPrefs.GetInt("NumberOfMedicine4"));
+        Assert.Equal(0, PlayerPrefs.GetInt("NumberOfMedicine4"));
         Assert.Equal(0, GamePlay.currentXp);
         Assert.Equal(0, Coins());
-        Assert.Single(UnityEngine.Object.FindObjectsOfType<EatingMedicine>());
+        Assert.Empty(UnityEngine.Object.FindObjectsOfType<EatingMedicine>());
     }
 
     [Fact]
