@@ -52,9 +52,11 @@ public class AdvertisementManager : MonoBehaviour
         // Subscribed here and removed in OnDisable so a destroyed duplicate stops receiving Tapdaq
         // callbacks.
         TDCallbacks.TapdaqConfigLoaded += OnTapdaqConfigLoaded;
-        // AdClosed is routed to OnAdWatched, so closing a rewarded ad fires ADWatched.
+        // AdClosed is routed to OnAdWatched; a rewarded ad fires ADWatched or ADSkipped from
+        // RewardVideoValidated, which tells whether it was watched to its end.
         TDCallbacks.AdAvailable += OnAdAvailable; TDCallbacks.AdClosed += OnAdWatched;
-        TDCallbacks.AdError += AdError;
+        TDCallbacks.RewardVideoValidated += OnRewardVideoValidated;
+        TDCallbacks.AdError += AdError; TDCallbacks.AdError += OnAdFailed;
         TDCallbacks.AdNotAvailable += NotAvailable;
 
     }
@@ -63,7 +65,8 @@ public class AdvertisementManager : MonoBehaviour
         TDCallbacks.TapdaqConfigLoaded -= OnTapdaqConfigLoaded;
         TDCallbacks.AdAvailable -= OnAdAvailable;
         TDCallbacks.AdClosed -= OnAdWatched;
-        TDCallbacks.AdError -= AdError;
+        TDCallbacks.RewardVideoValidated -= OnRewardVideoValidated;
+        TDCallbacks.AdError -= AdError; TDCallbacks.AdError -= OnAdFailed;
         TDCallbacks.AdNotAvailable -= NotAvailable;
 
     }
@@ -164,7 +167,17 @@ public class AdvertisementManager : MonoBehaviour
         if (e.adType == "REWARD_AD")
         {
             rewardedAvailable = false;
+        }
+    }
+    private void OnRewardVideoValidated(TDVideoReward reward)
+    {
+        if (reward.RewardValid)
+        {
             RewardedHooks.ADWatched.Invoke();
+        }
+        else
+        {
+            RewardedHooks.ADSkipped.Invoke();
         }
     }
     private void OnAdFailed(TDAdEvent e)
@@ -174,8 +187,7 @@ public class AdvertisementManager : MonoBehaviour
             interstitialAvailable = false;
             InterstitialHooks.ADFailed.Invoke();
         }
-        // A failed VIDEO clears rewardedAvailable and fires the rewarded failure hook.
-        if (e.adType == "VIDEO")
+        if (e.adType == "REWARD_AD")
         {
             rewardedAvailable = false;
             RewardedHooks.ADFailed.Invoke();

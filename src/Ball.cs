@@ -39,9 +39,8 @@ public class Ball : MonoBehaviour
 			
 			// Increasing health when user touch the Boo
 			if (GamePlay.booHealth < 100) {  
-				// The check is done before adding, so from 96 health goes to 101; the cap only
-				// applies on the next tap.
-				GamePlay.booHealth = GamePlay.booHealth + 5f;
+				// Capped at 100, so from 96 health goes to 100.
+				GamePlay.booHealth = Mathf.Min (GamePlay.booHealth + 5f, 100);
 			} else {
 				GamePlay.booHealth = 100;
 			}

@@ -15,6 +15,8 @@ public class BedScene : MonoBehaviour {
 		SoundManager.Instance.StopInGameLoop ();
 		SleepingState = false;
 		sweerDreams.SetActive(false);
+		zzz.SetActive(false);
+		GamePlay.Instance.isSleeping = false;
 		sleepingBg.SetActive(false);
 		awakingBg.SetActive(true);
 
@@ -42,9 +44,9 @@ public class BedScene : MonoBehaviour {
     public void OnLampClick()
     {
        
-        // The flag flips on every click. False runs this branch and sets it true; true runs the
-        // sleeping branch and sets it false.
-        if (!SleepingState)
+        // The flag flips on every click. True runs this waking branch and sets it false; false runs
+        // the sleeping branch and sets it true.
+        if (SleepingState)
         {
             // The hint is hidden once. After that the stored key keeps later clicks from touching
             // it.
@@ -59,7 +61,7 @@ public class BedScene : MonoBehaviour {
             mainCharacter.SetActive(true);
 
             SoundManager.Instance.StopInGameLoop();
-            SleepingState = true;
+            SleepingState = false;
             sweerDreams.SetActive(false);
             zzz.SetActive(false);
             sleepingBg.SetActive(false);
@@ -71,7 +73,7 @@ public class BedScene : MonoBehaviour {
             sleepingCharatcer.SetActive(true);
             mainCharacter.SetActive(false);
 
-            SleepingState = false;
+            SleepingState = true;
             sweerDreams.SetActive(true);
             zzz.SetActive(true);
             sleepingBg.SetActive(true);

@@ -31,10 +31,10 @@ public class BooMoveonMap : MonoBehaviour
 		// section for the current xp.
 		if (gameload) {
 			if (Levelno > 0) {
-				if ((xp >= 4) && (xp <= 44)) {
+				if ((xp >= 4) && (xp <= 48)) {
 					// Each map section spans 4 levels; xp 10 gives s=2, newpos[1], and the next
-					// scroll at xp 12.
-					int s = (xp / 4);
+					// scroll at xp 12. xp 44 to 48 share the last section, newpos[10].
+					int s = Mathf.Min (xp / 4, 11);
 					mov = (s - 1);
 					Positionno = s * 4;
 					Positionno = Positionno + 4;

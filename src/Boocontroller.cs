@@ -107,7 +107,8 @@ public class Boocontroller : MonoBehaviour
 			iscolide = false;
 			 _jump.jump ();
 			energypartical.SetActive (true);
-			// Each tap schedules its own call, so rapid taps queue several.
+			// A new tap replaces the pending call, so the particle stays 1.5 s after the last tap.
+			CancelInvoke ("Deactiveenergyparticels");
 			Invoke ("Deactiveenergyparticels", 1.5f);
 			// Energy stops at 0, but the move still happens with no energy left.
 			if (GamePlay.booEnergy > 0)

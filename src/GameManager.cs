@@ -54,7 +54,7 @@ public class GameManager : Singleton<GameManager>
             DontDestroyOnLoad(gameObject);
         }
 
-        Singleton<GameManager>.Instance.isSoundPaused = false;
+        isSoundPaused = false;
 
         hairCapsDictionary = DataProvider.GetHairsCapsDictionary();
         amsAndMufflersDictionary = DataProvider.GetArmsAndMufflersDictionary();

@@ -140,7 +140,7 @@ public class Shower : MonoBehaviour {
 	}
 	
 	void OnTriggerExit(Collider other) {
-		if (other.gameObject.tag == "dirt") {
+		if (other.gameObject.tag == "soap") {
 			boo.enabled=false;
 		}
 	}

@@ -82,6 +82,7 @@ public class SoundManager : MonoBehaviour {
             } else {
                     GetComponent<AudioSource> ().mute = false;
             }
+            inGameLoopAudioSource.mute = !isSound;
             // isMultipleSounds picks the menu track instead of the game track as the first
             // background clip.
             if (isMultipleSounds) {
@@ -440,15 +441,17 @@ public class SoundManager : MonoBehaviour {
 
     /// <summary>
     /// Mutes the main source, which silences both the background track and any one-shots played on
-    /// it. isSound keeps the state for reading elsewhere.
+    /// it, and the loop source of the action sounds. isSound keeps the state for reading elsewhere.
     /// </summary>
     public void PlayMuteSound () {
 	    isSound = false;
 	    GetComponent<AudioSource> ().mute = true;
+	    inGameLoopAudioSource.mute = true;
     }
 
     public void PlayUnMuteSound () {
 	    isSound = true;
 	    GetComponent<AudioSource> ().mute = false;
+	    inGameLoopAudioSource.mute = false;
     }
 }

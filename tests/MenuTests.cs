@@ -313,9 +313,9 @@ public class MenuTests : World
         Assert.False(loop.isPlaying);
 
         sound.PlayMuteSound();
-        Assert.True(main.mute && !sound.isSound);
+        Assert.True(main.mute && loop.mute && !sound.isSound);
         sound.PlayUnMuteSound();
-        Assert.False(main.mute);
+        Assert.False(main.mute || loop.mute);
 
         SceneManager.LoadScene("MainScene");
         Engine.Step();

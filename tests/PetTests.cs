@@ -187,14 +187,20 @@ public class PetTests : World
         Engine.Step();
 
         bed.OnLampClick();
-        Assert.False(game.lampGesture.activeSelf);
-        Assert.True(PlayerPrefs.HasKey("LampGesture"));
-        bed.OnLampClick();
         Assert.True(game.isSleeping && bed.zzz.activeSelf && bed.sleepingCharatcer.activeSelf && !bed.mainCharacter.activeSelf);
         Assert.True(SoundManager.Instance.inGameLoopAudioSource.isPlaying);
         bed.OnLampClick();
         Assert.False(game.isSleeping || bed.zzz.activeSelf || SoundManager.Instance.inGameLoopAudioSource.isPlaying);
         Assert.True(bed.mainCharacter.activeSelf);
+        Assert.False(game.lampGesture.activeSelf);
+        Assert.True(PlayerPrefs.HasKey("LampGesture"));
+
+        bed.OnLampClick();
+        bed.gameObject.SetActive(false);
+        bed.gameObject.SetActive(true);
+        Assert.False(game.isSleeping || bed.zzz.activeSelf);
+        bed.OnLampClick();
+        Assert.True(game.isSleeping);
     }
 
     static dynamic Tool(Type type)
@@ -430,7 +436,7 @@ public class PetTests : World
         BooMoveonMap map = Add<BooMoveonMap>("Map", "Untagged", null, m =>
         {
             m.Mapscr = Add<UIPanel>();
-            m.newpos = new Vector3[12];
+            m.newpos = Enumerable.Range(0, 11).Select(i => new Vector3(i, 0)).ToArray();
             m.boo = Obj("boo");
             m.placments = Enumerable.Range(0, 48).Select(i => Obj("place" + i)).ToArray();
             for (int i = 0; i < 48; i++) m.placments[i].transform.position = new Vector3(i, 1);
@@ -440,6 +446,13 @@ public class PetTests : World
         Assert.Equal(2, PlayerPrefs.GetInt("PrexpLevel"));
         Engine.Run(1.8f);
         Assert.Equal(new Vector3(1, 1), map.boo.transform.position);
+
+        PlayerPrefs.SetInt("xpLevel", 46);
+        PlayerPrefs.SetInt("PrexpLevel", 46);
+        map = UnityEngine.Object.Instantiate(map);
+        Engine.Step();
+        Assert.Equal(new Vector3(10, 0), map.Mapscr.transform.localPosition);
+        Assert.Equal(new Vector3(45, 1), map.boo.transform.position);
         map.Backbutton();
         Engine.Step();
         Assert.Equal("MainScene", Scene);

@@ -58,6 +58,29 @@ public class PurchaseTests : World
     }
 
     [Fact]
+    public void ASkippedRewardedAdPaysNothingAndAFailedShowFiresTheFailedHooks()
+    {
+        AdvertisementManager ads = Add<AdvertisementManager>();
+        int watched = 0, skipped = 0, failed = 0;
+        ads.RewardedHooks.ADWatched.AddListener(() => watched++);
+        ads.RewardedHooks.ADSkipped.AddListener(() => skipped++);
+        ads.RewardedHooks.ADFailed.AddListener(() => failed++);
+        ads.InterstitialHooks.ADFailed.AddListener(() => failed += 10);
+        Engine.Step();
+        AdManager.UserSkips = true;
+        ads.showRewardedVideo();
+        Assert.Equal(new[] { 0, 1 }, new[] { watched, skipped });
+        Assert.False(ads.rewardedAvailable);
+
+        ads.loadRewarded();
+        AdManager.ShowFails = true;
+        ads.showRewardedVideo();
+        ads.showInterstitial();
+        Assert.Equal(11, failed);
+        Assert.False(ads.rewardedAvailable || ads.interstitialAvailable);
+    }
+
+    [Fact]
     public void AdsFreeModeShowsNoAdButMoreApps()
     {
         PlayerPrefs.SetInt("AdvertisementManager_IsAdsFree", 1);

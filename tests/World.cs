@@ -18,6 +18,7 @@ public abstract class World : IDisposable
         Engine.Reset();
         Singleton<GameManager>.applicationIsQuitting = false;
         StoreStandIn.AnswerPaid = false;
+        Tapdaq.AdManager.UserSkips = Tapdaq.AdManager.ShowFails = false;
     }
 
     protected static string Scene { get { return SceneManager.GetActiveScene().name; } }

@@ -75,8 +75,8 @@ namespace GameOfBoxes
                             }
                             else
                             {
-                                // A miss shows crossButton at the pointer position.
-                                GameObject go = GameObject.Instantiate(crossButton, Camera.main.ScreenToWorldPoint(Input.mousePosition), Quaternion.identity);
+                                // A miss shows crossButton at the touch position.
+                                GameObject go = GameObject.Instantiate(crossButton, Camera.main.ScreenToWorldPoint(touch.position), Quaternion.identity);
                                 // ScreenToWorldPoint gives the camera's z, so z is reset to 0 to
                                 // put the cross on the game plane.
                                 go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y, 0);

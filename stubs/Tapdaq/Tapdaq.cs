@@ -1,6 +1,7 @@
 // Stand-in for the Tapdaq ad service, which is not rebuilt: no ad is fetched or shown. Init reports
 // the config loaded; each load reports its ad type available; a shown ad that is ready reports it
-// closed (run to its end), one that is not ready reports it not available. Banners, native ads, the
+// closed (a rewarded one first reports its reward valid, or not when the user skips), or an error
+// when the show fails; one that is not ready reports it not available. Banners, native ads, the
 // debugger and pause calls just return. Not Tapdaq's code: written from the scripts' calls.
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,11 @@ namespace Tapdaq
     public enum TDNativeAdType { NativeTypeOther }
     public class TDNativeAd { }
 
+    public class TDVideoReward
+    {
+        public bool RewardValid;
+    }
+
     public class TDAdEvent
     {
         public string adType, message, tag;
@@ -22,16 +28,22 @@ namespace Tapdaq
     {
         public static event Action TapdaqConfigLoaded;
         public static event Action<TDAdEvent> AdAvailable, AdClosed, AdError, AdNotAvailable;
+        public static event Action<TDVideoReward> RewardVideoValidated;
 
         internal static void ConfigLoaded() { TapdaqConfigLoaded?.Invoke(); }
         internal static void Available(TDAdEvent e) { AdAvailable?.Invoke(e); }
         internal static void Closed(TDAdEvent e) { AdClosed?.Invoke(e); }
+        internal static void Error(TDAdEvent e) { AdError?.Invoke(e); }
+        internal static void Validated(TDVideoReward reward) { RewardVideoValidated?.Invoke(reward); }
         internal static void NotAvailable(TDAdEvent e) { AdNotAvailable?.Invoke(e); }
     }
 
     public static class AdManager
     {
         static readonly HashSet<string> ready = new HashSet<string>();
+
+        // Set by a test: the user closes a rewarded ad before its end; a ready ad fails to show.
+        public static bool UserSkips, ShowFails;
 
         public static void Init() { TDCallbacks.ConfigLoaded(); }
 
@@ -43,8 +55,13 @@ namespace Tapdaq
 
         static void Show(string adType, string tag)
         {
-            if (ready.Remove(adType)) TDCallbacks.Closed(new TDAdEvent(adType, "watched", tag));
-            else TDCallbacks.NotAvailable(new TDAdEvent(adType, "no ad loaded", tag));
+            if (!ready.Remove(adType)) TDCallbacks.NotAvailable(new TDAdEvent(adType, "no ad loaded", tag));
+            else if (ShowFails) TDCallbacks.Error(new TDAdEvent(adType, "failed to show", tag));
+            else
+            {
+                if (adType == "REWARD_AD") TDCallbacks.Validated(new TDVideoReward { RewardValid = !UserSkips });
+                TDCallbacks.Closed(new TDAdEvent(adType, "closed", tag));
+            }
         }
 
         public static void LoadInterstitial(string tag) { Load("INTERSTITIAL", tag); }
