@@ -94,9 +94,9 @@ public class DressUpScene : MonoBehaviour
 
         int k = 0;
 
-        foreach (var l in Singleton<GameManager>.Instance.amsAndMufflersDictionary.Keys)
+        foreach (var l in Singleton<GameManager>.Instance.armsAndMufflersDictionary.Keys)
         {
-            if (!Singleton<GameManager>.Instance.amsAndMufflersDictionary[l].isLocked)
+            if (!Singleton<GameManager>.Instance.armsAndMufflersDictionary[l].isLocked)
             {
                 mufflerInGrid[k].transform.GetChild(0).gameObject.SetActive(false);
             }
@@ -164,11 +164,11 @@ public class DressUpScene : MonoBehaviour
     public void OnClickHandsAndMufflersItem(GameObject obj)
     {
         SoundManager.Instance.GridSoundSound();
-        itemsToUnlock = Singleton<GameManager>.Instance.amsAndMufflersDictionary[obj.name];
+        itemsToUnlock = Singleton<GameManager>.Instance.armsAndMufflersDictionary[obj.name];
 
         obj.transform.localScale = new Vector3(1, 1, 1);
 
-        if (Singleton<GameManager>.Instance.amsAndMufflersDictionary[obj.name].isLocked == false)
+        if (Singleton<GameManager>.Instance.armsAndMufflersDictionary[obj.name].isLocked == false)
         {
             obj.transform.localScale = new Vector3(1, 1, 1);
             handAndsmufflers.mainTexture = Resources.Load<Texture>("ScreenITems/handsmufflers/" + obj.name);
@@ -204,7 +204,7 @@ public class DressUpScene : MonoBehaviour
         {
             Debug.Log(InAppPurchases.Instance.itemToUnlock);
             InAppPurchases.Instance.itemToUnlock = itemsToUnlock;
-            InAppPurchases.Instance.itemToUnlockText = Singleton<GameManager>.Instance.amsAndMufflersDictionary[obj.name].itemName;
+            InAppPurchases.Instance.itemToUnlockText = Singleton<GameManager>.Instance.armsAndMufflersDictionary[obj.name].itemName;
             InAppPurchases.Instance.itemToUnlockTexture = obj.transform.gameObject.GetComponent<UITexture>().mainTexture;
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
         }

@@ -21,7 +21,7 @@ public class GameManager : Singleton<GameManager>
     public bool isSoundPaused;
 
     public Dictionary<string, BaseItem> hairCapsDictionary;
-    public Dictionary<string, BaseItem> amsAndMufflersDictionary;
+    public Dictionary<string, BaseItem> armsAndMufflersDictionary;
     public Dictionary<string, BaseItem> decorationsDictionary;
     public Dictionary<string, BaseItem> floorDictionary;
     public Dictionary<string, BaseItem> wallsDictionary;
@@ -57,7 +57,7 @@ public class GameManager : Singleton<GameManager>
         isSoundPaused = false;
 
         hairCapsDictionary = DataProvider.GetHairsCapsDictionary();
-        amsAndMufflersDictionary = DataProvider.GetArmsAndMufflersDictionary();
+        armsAndMufflersDictionary = DataProvider.GetArmsAndMufflersDictionary();
         decorationsDictionary = DataProvider.GetDecorationsDictionary();
         floorDictionary = DataProvider.GetFloorDictionary();
         wallsDictionary = DataProvider.GetWallsDictionary();

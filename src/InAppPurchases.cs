@@ -101,7 +101,7 @@ public class InAppPurchases : MonoBehaviour, IStoreListener
         if (id == everything)
         {
             GameManager manager = Singleton<GameManager>.Instance;
-            foreach (var catalogue in new[] { manager.hairCapsDictionary, manager.amsAndMufflersDictionary, manager.decorationsDictionary,
+            foreach (var catalogue in new[] { manager.hairCapsDictionary, manager.armsAndMufflersDictionary, manager.decorationsDictionary,
                 manager.floorDictionary, manager.wallsDictionary, manager.fruitsDictionary })
             {
                 foreach (BaseItem item in catalogue.Values)

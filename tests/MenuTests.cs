@@ -270,7 +270,7 @@ public class MenuTests : World
         Assert.Equal("LogoScene", Scene);
         Assert.True(manager);
 
-        Assert.Equal(new[] { 32, 28, 9, 5, 5, 8 }, new[] { manager.hairCapsDictionary.Count, manager.amsAndMufflersDictionary.Count,
+        Assert.Equal(new[] { 32, 28, 9, 5, 5, 8 }, new[] { manager.hairCapsDictionary.Count, manager.armsAndMufflersDictionary.Count,
             manager.decorationsDictionary.Count, manager.floorDictionary.Count, manager.wallsDictionary.Count, manager.fruitsDictionary.Count });
         Assert.False(manager.hairCapsDictionary["5"].isLocked);
         Assert.True(manager.hairCapsDictionary["6"].isLocked);

@@ -268,7 +268,7 @@ public class PurchaseTests : World
         InAppPurchases.Instance.purchaseEverything();
         Engine.Step();
         GameManager manager = Singleton<GameManager>.Instance;
-        Assert.All(new[] { manager.hairCapsDictionary, manager.amsAndMufflersDictionary, manager.decorationsDictionary,
+        Assert.All(new[] { manager.hairCapsDictionary, manager.armsAndMufflersDictionary, manager.decorationsDictionary,
             manager.floorDictionary, manager.wallsDictionary, manager.fruitsDictionary }.SelectMany(d => d.Values), i => Assert.False(i.isLocked));
         Assert.DoesNotContain(dress.hairInGrid.Concat(dress.mufflerInGrid), Locked);
         Assert.Equal(1, PlayerPrefs.GetInt("AdvertisementManager_IsAdsFree"));
