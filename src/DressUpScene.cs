@@ -35,7 +35,7 @@ public class DressUpScene : MonoBehaviour
     void Start()
     {
         AdvertisementManager._instance.showInterstitial();
-        InitializeHairDictionary();
+        HideLocksOfUnlockedItems();
     }
 
     // Update is called once per frame
@@ -77,15 +77,15 @@ public class DressUpScene : MonoBehaviour
     /// matched to grid slots by position, so hairInGrid and mufflerInGrid must be ordered the same
     /// way and be at least as long as their dictionaries.
     /// </summary>
-    void InitializeHairDictionary()
+    void HideLocksOfUnlockedItems()
     {
         int i = 0;
 
         // Only hides overlays, never re-shows them, so a refresh after unlocking works but a
         // re-lock would not show.
-        foreach (var j in Singleton<GameManager>.Instance.hairCapsDictionary.Keys)
+        foreach (var hairKey in Singleton<GameManager>.Instance.hairCapsDictionary.Keys)
         {
-            if (!Singleton<GameManager>.Instance.hairCapsDictionary[j].isLocked)
+            if (!Singleton<GameManager>.Instance.hairCapsDictionary[hairKey].isLocked)
             {
                 hairInGrid[i].transform.GetChild(0).gameObject.SetActive(false);
             }
@@ -94,9 +94,9 @@ public class DressUpScene : MonoBehaviour
 
         int k = 0;
 
-        foreach (var l in Singleton<GameManager>.Instance.armsAndMufflersDictionary.Keys)
+        foreach (var mufflerKey in Singleton<GameManager>.Instance.armsAndMufflersDictionary.Keys)
         {
-            if (!Singleton<GameManager>.Instance.armsAndMufflersDictionary[l].isLocked)
+            if (!Singleton<GameManager>.Instance.armsAndMufflersDictionary[mufflerKey].isLocked)
             {
                 mufflerInGrid[k].transform.GetChild(0).gameObject.SetActive(false);
             }
@@ -220,7 +220,7 @@ public class DressUpScene : MonoBehaviour
     /// </summary>
     public void UpdateUIChanges()
     {
-        InitializeHairDictionary();
+        HideLocksOfUnlockedItems();
         Debug.Log("dRESSUP LOG");
     }
 
