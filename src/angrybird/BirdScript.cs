@@ -15,9 +15,9 @@ namespace angrybird
 			ObstacleParent = GameObject.FindGameObjectWithTag ("ObstacleManager").transform;
 			// Waits 0.3s so ObstacleManager has time to create its ObstacleParent before this
 			// reads it.
-			Invoke ("tempFunction", 0.3f);
+			Invoke ("findObstacleParent", 0.3f);
 		}
-		void tempFunction ()
+		void findObstacleParent ()
 		{
 			ObstacleParent = ObstacleParent.GetComponent<ObstacleManager> ().ObstacleParent.transform;
 		}

@@ -18,10 +18,10 @@ namespace angrybird
             ObstacleParent = GameObject.FindGameObjectWithTag("ObstacleManager").transform;
          
             // Delayed so the manager's Start, which creates the tile parent, has run first.
-            Invoke("tempFunction", 0.3f);
+            Invoke("findObstacleParent", 0.3f);
         }
 
-        private void tempFunction()
+        private void findObstacleParent()
         {
             print("Ma lun call ho raha hai ");
             ObstacleParent =ObstacleParent.GetComponent<ObstacleManager>().ObstacleParent.transform;
