@@ -199,7 +199,7 @@ public class AngryBirdTests : World
         Engine.Run(0.1f);
         Assert.True(first);
         Assert.False(second);
-        Assert.Same(first, AudioControl.o);
+        Assert.Same(first, AudioControl.instance);
     }
 
     [Fact]

@@ -8,13 +8,13 @@ namespace flappybird
     public class AudioControl : MonoBehaviour
     {
 
-        public static AudioControl o;
+        public static AudioControl instance;
         // Use this for initialization
         void Start()
         {
-            if (o == null)
+            if (instance == null)
             {
-                o = this;
+                instance = this;
             }
             else {
                 Destroy(gameObject);
