@@ -92,28 +92,28 @@ namespace angrybird
         void SpawnObst()
         {
 
-            GameObject tempObs;
+            GameObject posMarker;
 
             for (int i = 0; i < 15; i++)
             {
 
                 // Tiles are spaced 1.44 units apart, twice the 0.72 step used for the position
                 // markers.
-                GameObject tempObst = (GameObject)Instantiate(obstacle, new Vector3(screenLeft.position.x + (i * 0.72f * 2), obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z), Quaternion.identity);
+                GameObject tempObst = Instantiate(obstacle, new Vector3(screenLeft.position.x + (i * 0.72f * 2), obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z), Quaternion.identity);
 
-                tempObs = new GameObject("TransformPos" + i);
+                posMarker = new GameObject("TransformPos" + i);
 
                 // Marker i sits at the centre of slot i: left edge + 0.72*i + 0.36, e.g. slot 2 is
                 // at +1.80.
-                tempObs.transform.position = new Vector3(screenLeft.position.x + (i * 0.72f) + 0.36f, obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z);
+                posMarker.transform.position = new Vector3(screenLeft.position.x + (i * 0.72f) + 0.36f, obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z);
 
                 tempObst.transform.parent = ObstParent.transform;
-                tempObs.transform.parent = PosParent.transform;
+                posMarker.transform.parent = PosParent.transform;
 
 
                 obstacleArray.Add(tempObst);
 
-                spawnPosArray.Add(tempObs);
+                spawnPosArray.Add(posMarker);
             }
 
             // Drops tiles that spawned past the right edge before play begins.
@@ -221,7 +221,7 @@ namespace angrybird
                 if (!firstSpawn)
                 {
 
-                    GameObject tempObst = (GameObject)Instantiate(obstacle, new Vector3(screenLeft.position.x - 1.44f, obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z), Quaternion.identity);
+                    GameObject tempObst = Instantiate(obstacle, new Vector3(screenLeft.position.x - 1.44f, obstacleSpawnPoint.position.y, obstacleSpawnPoint.position.z), Quaternion.identity);
                     obstacleArray.Add(tempObst);
                     tempObst.transform.parent = ObstParent.transform;
 
