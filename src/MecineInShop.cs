@@ -7,7 +7,7 @@ public class MecineInShop : MonoBehaviour {
 
 	public GameObject[] placement;
 	GameObject gamePlay;
-	GameObject medicineScene1;
+	GameObject medicineScene;
 	public string medicineName;
 	void Start () {
 
@@ -15,7 +15,7 @@ public class MecineInShop : MonoBehaviour {
 		// but adds no stock.
 		medicineName = transform.gameObject.GetComponent<UITexture> ().mainTexture.name;
 		gamePlay = GameObject.FindGameObjectWithTag ("GamePlay");
-		medicineScene1 = GameObject.FindGameObjectWithTag ("MedicineScene");
+		medicineScene = GameObject.FindGameObjectWithTag ("MedicineScene");
 	}
 	
 	void Update () {
@@ -59,11 +59,11 @@ public class MecineInShop : MonoBehaviour {
 				if (medicineName.Equals ("9")) {
 						++MedicineScene.numberOfMedicine9;
 				}
-				medicineScene1.SendMessageUpwards ("ShowNumberOfMedicines");
+				medicineScene.SendMessageUpwards ("ShowNumberOfMedicines");
 				// Raising depth draws the item above its neighbours while it animates.
 				this.gameObject.GetComponent<UITexture> ().depth = this.gameObject.GetComponent<UITexture> ().depth + 1;
-				Vector3 p1 = new Vector3 (transform.position.x + 0.3f, transform.position.y + 0.2f, 0);
-				TweenPosition.Begin (this.gameObject, 0.3f, p1, true);
+				Vector3 newPos = new Vector3 (transform.position.x + 0.3f, transform.position.y + 0.2f, 0);
+				TweenPosition.Begin (this.gameObject, 0.3f, newPos, true);
 				this.gameObject.GetComponent<TweenRotation> ().PlayForward ();
 
 				// Waits for the 0.3 s lift tween to end before moving to a random shelf slot;
