@@ -128,7 +128,7 @@ namespace GameOfBoxes
         {
 
             // Counts scaled time, so the ramp stands still while timeScale is 0.
-            timer = timer += Time.deltaTime;
+            timer += Time.deltaTime;
             // The ramp changes every 10 s. For example, at 45 s a box spawns every 0.6 s at 1.3x
             // speed. The bounds are strict, so on an exact multiple of ten no branch runs and the
             // earlier values stay.

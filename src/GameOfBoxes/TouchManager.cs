@@ -63,11 +63,11 @@ namespace GameOfBoxes
                                 // sound.
                                 if (hit.transform.tag == "simpleboxes")
                                 {
-                                    hit.transform.gameObject.gameObject.GetComponent<Boxes>().playDeadAnim();
+                                    hit.transform.gameObject.GetComponent<Boxes>().playDeadAnim();
                                 }
                                 else if (hit.transform.tag == "specialboxes")
                                 {
-                                    hit.transform.gameObject.gameObject.GetComponent<Boxes>().playDeadAnim();
+                                    hit.transform.gameObject.GetComponent<Boxes>().playDeadAnim();
                                     // Special boxes are removed right after their death animation
                                     // is started. Plain boxes are left to the animation.
                                     Destroy(hit.transform.gameObject);
