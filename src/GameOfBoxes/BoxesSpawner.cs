@@ -22,7 +22,7 @@ namespace GameOfBoxes
         public List<GameObject> Boxes = new List<GameObject>();
 
         /// <summary>
-        /// The list of boxes.
+        /// The sequence boxes, dropped one at a time between runs of plain boxes.
         /// </summary>
         public List<GameObject> SequenceBoxes = new List<GameObject>();
         /// <summary>
@@ -33,7 +33,6 @@ namespace GameOfBoxes
         /// <summary>
         /// Selected Random value for Special box Spawning.
         /// </summary>
-        /// <value>The redboxspawningint.</value>
         private int redboxspawningint ;
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace GameOfBoxes
     public class RedBox : Boxes
     {
         /// <summary>
-        /// The bluescalingline.
+        /// The scaling line spawned where the box is destroyed.
         /// </summary>
         public GameObject scalingLine;
 

@@ -5,7 +5,7 @@ namespace GameOfBoxes
     public class YellowBox : Boxes
     {
         /// <summary>
-        /// The bluescalingline.
+        /// The scaling line spawned where the box is destroyed.
         /// </summary>
         public GameObject scalingLine;
       
